@@ -252,7 +252,7 @@ public class InterfazPrincipal : MonoBehaviour {
 				// handles scrolling.
 				GUI.BeginGroup(rectaVentana);
 				GUI.EndGroup();
-				scrollPosition = ConfiguracionGeneral.instance.ControlVentana(scrollPosition);
+				scrollPosition2 = ConfiguracionGeneral.instance.ControlVentana(scrollPosition2);
 			}else if(botones[3].estadoBoton == 1){
 				GUI.Label(new Rect(410,45,200,100),Traductor.traducir("ZALREREN","ZALREREN","ZALREREN","ZALREREN","ZALREREN"),"tituloVentana2");
 				if(ControlBD.instance.appsRec.Length > 0){
@@ -260,7 +260,7 @@ public class InterfazPrincipal : MonoBehaviour {
 
 					GUI.BeginGroup(rectaVentana);
 					GUI.EndGroup();
-					scrollPosition2 = ConfiguracionGeneral.instance.ControlVentana(scrollPosition2);
+					scrollPosition = ConfiguracionGeneral.instance.ControlVentana(scrollPosition);
 				}else{
 					GUI.Label(new Rect(350,60,300,400),ControlBD.instance.estadoBDAplicaciones,"estadoBD");
 				}
@@ -294,8 +294,8 @@ public class InterfazPrincipal : MonoBehaviour {
 			GUI.DrawTexture(rectCompPrinc[3],textCompPrinc[3]);
 			GUI.Label(new Rect(385,85,200,100),Traductor.traducir("CONFIG","CONFIG","CONFIG","PARAM","IMPOS"),"tituloVentana");
 			GUI.Label(new Rect(160,225,200,100),Traductor.traducir("Name:","Nombre:","Nome:","Nom:","Nome:"),"textoVentanaDer");
-			GUI.Label(new Rect(302,370,200,100),Traductor.traducir("PLAY","JUGAR","JOGO","GIOCA","JOUER"),"textoBoton");
-			GUI.Label(new Rect(468,370,200,100),Traductor.traducir("EXIT","SALIR","DEIXAR","LASCIARE","QUITTER"),"textoBoton");
+			GUI.Label(new Rect(302,370,200,100),Traductor.traducir("PLAY","JUGAR","JOGO","JOUER","GIOCA"),"textoBoton");
+			GUI.Label(new Rect(468,370,200,100),Traductor.traducir("EXIT","SALIR","DEIXAR","QUITTER","LASCIARE"),"textoBoton");
 			if(GUI.Button(new Rect(320,345,160,65),string.Empty,ConfiguracionGeneral.instance.estiloEnBlanco)){
 				// An empty name cannot be saved, so the config window stays until a name is typed;
 				// saving reloads the database so records follow the new name.
