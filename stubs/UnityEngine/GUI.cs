@@ -150,9 +150,9 @@ namespace UnityEngine {
 	}
 
 	public struct Matrix4x4 {
-		public float m00, m11, m22;
+		public float m00, m11;
 		public static Matrix4x4 Scale(Vector3 v){
-			return new Matrix4x4{ m00 = v.x, m11 = v.y, m22 = v.z };
+			return new Matrix4x4{ m00 = v.x, m11 = v.y };
 		}
 	}
 }
