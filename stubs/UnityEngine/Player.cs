@@ -173,7 +173,7 @@ namespace UnityEngine {
 	}
 
 	public static class Screen {
-		public static int width = 960, height = 540;
+		public static int width = 960;
 		public static int sleepTimeout{ set{ Player.log.Add("Screen.sleepTimeout " + value); } }
 	}
 
