@@ -35,22 +35,27 @@ public class Servidor : IDisposable {
 	}
 }
 
-public class MenuTests : IClassFixture<Servidor> {
+public class MenuTests : IClassFixture<Servidor>, IDisposable {
 	const string SinServidor = "http://127.0.0.1:1/";
 	const string Nombre = "nombreUsuario=Ana\n";
 	string servidor;
 
 	public MenuTests(Servidor s){
 		servidor = s.direccion;
+		PlayerPrefs.path = Path.GetTempFileName();
 	}
 
 	// Fresh saved data, then the menu scene as the start builds it.
 	static string Menu(string guardado,string direccion = SinServidor){
-		PlayerPrefs.path = Path.GetTempFileName();
 		File.WriteAllText(PlayerPrefs.path,guardado);
 		Escenas.Registrar(direccion);
 		Player.Load("MenuPrincipal");
 		return Escenas.Ejecutar("wait 0.3");
+	}
+
+	// Each test's saved data goes with it.
+	public void Dispose(){
+		File.Delete(PlayerPrefs.path);
 	}
 
 	[Fact]
