@@ -235,8 +235,8 @@ public class InterfazPrincipal : MonoBehaviour {
 						try{
 							// Each entry holds name and score split by separadorDatos; a malformed
 							// entry is logged and skipped without stopping the list.
-							GUI.Label(new Rect(289,220 + i * 23,100,30),"" + ControlBD.instance.resultados[(int)recordsActivos][i].Split(ControlBD.instance.separadorDatos)[0],"textoRecordsIzq");
-							GUI.Label(new Rect(610,220 + i * 23,100,30),"" + ControlBD.instance.resultados[(int)recordsActivos][i].Split(ControlBD.instance.separadorDatos)[1],"textoRecordsDer");						
+							GUI.Label(new Rect(289,220 + i * 23,100,30),ControlBD.instance.resultados[recordsActivos][i].Split(ControlBD.instance.separadorDatos)[0],"textoRecordsIzq");
+							GUI.Label(new Rect(610,220 + i * 23,100,30),ControlBD.instance.resultados[recordsActivos][i].Split(ControlBD.instance.separadorDatos)[1],"textoRecordsDer");						
 						}catch{
 							Debug.LogError("Error");
 						}
@@ -394,7 +394,7 @@ public class InterfazPrincipal : MonoBehaviour {
 
 					
 					// Rows are 84 px high with a 15 px gap: row 2 starts at y = 198.
-					Rect rect = new Rect(0,p * (alto + 15) +  10 - 10,rectaVentana.width-60,alto);
+					Rect rect = new Rect(0,p * (alto + 15),rectaVentana.width-60,alto);
 					GUI.DrawTexture(rect,fondoCont2);
 
 					// Mission type labels are stored two per language, so the index is the type
@@ -406,7 +406,7 @@ public class InterfazPrincipal : MonoBehaviour {
 					if(ControlMisiones.instance.misiones[a].tiempoDeMision == tiempoMisiones.principiante || i == 1){
 						GUI.Label(new Rect(rect.x + 124,rect.y + 43,100,20),ControlMisiones.instance.misiones[a].descripcionMision[Traductor.idiomaNum],"tituloMision");
 					}else{
-						GUI.Label(new Rect(rect.x + 124,rect.y + 62,100,20),EncryptedPlayerPrefs.GetInt("ContadorGlobal-" + "tiposDeMisiones-" + a + "") + "/" + ControlMisiones.instance.misiones[a].objetivoAlcanzar,"progresoMisiones");
+						GUI.Label(new Rect(rect.x + 124,rect.y + 62,100,20),EncryptedPlayerPrefs.GetInt("ContadorGlobal-tiposDeMisiones-" + a) + "/" + ControlMisiones.instance.misiones[a].objetivoAlcanzar,"progresoMisiones");
 						GUI.Label(new Rect(rect.x + 124,rect.y + 38,100,20),ControlMisiones.instance.misiones[a].descripcionMision[Traductor.idiomaNum],"tituloMision");
 					}
 					GUI.DrawTexture(new Rect(rect.x + 12,rect.y + 12,68,63),ControlMisiones.instance.iconosMisiones[(int)ControlMisiones.instance.misiones[a].tipoDeMision]);
@@ -435,7 +435,7 @@ public class InterfazPrincipal : MonoBehaviour {
 		// fields, with field 7 the link opened on tap.
 		for(int i = 0;i < ControlBD.instance.appsRec.Length - 1;i++){	
 			string[] datosApp = ControlBD.instance.appsRec[i].Split(ControlBD.instance.separadorDatos);
-			Rect rect = new Rect(0,i * (alto + 15) +  10 - 10,rectaVentana.width-60,alto);
+			Rect rect = new Rect(0,i * (alto + 15),rectaVentana.width-60,alto);
 			GUI.DrawTexture(rect,fondoCont1);
 
 			GUI.Label(new Rect(rect.x + 94,rect.y + 20,100,20),datosApp[0],"textoRecordsEspIzq");
@@ -482,7 +482,6 @@ public class InterfazPrincipal : MonoBehaviour {
 				if(rectCompAnim_1[objetoAnimar].width <= rectaTemporal[objetoAnimar].width){
 					estadoAnimacion[objetoAnimar] = 0;
 					rectCompAnim_1[objetoAnimar] = rectaTemporal[objetoAnimar];
-					canAnimate[objetoAnimar] = true;
 					animacionIniciada[objetoAnimar] = false;
 					canAnimate[objetoAnimar] = false;
 				}

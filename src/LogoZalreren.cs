@@ -15,7 +15,7 @@ public class LogoZalreren : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		ContadorSaltar += 1 * Time.deltaTime;
+		ContadorSaltar += Time.deltaTime;
 		if(ContadorSaltar >= TiempoEstancia){
 			Application.LoadLevel("MenuPrincipal");
 		}

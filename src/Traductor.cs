@@ -24,10 +24,10 @@ public class Traductor : MonoBehaviour {
 	/// Callers must always pass all five values in enum order, or a higher index throws.
 	/// </summary>
 	public static string traducir(params string[] languageString){
-		return languageString[(int)idiomaNum];
+		return languageString[idiomaNum];
 	}
 	public static Texture2D traducir(params Texture2D[] languageTexture){
-		return languageTexture[(int)idiomaNum];		
+		return languageTexture[idiomaNum];		
 	}
 
 	public static void ActualizarIdiomaNum(){
