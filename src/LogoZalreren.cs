@@ -9,8 +9,7 @@ public class LogoZalreren : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		// -1 is SleepTimeout.NeverSleep, keeping the screen on.
-		Screen.sleepTimeout = -1;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 	}
 	
 	// Update is called once per frame

@@ -177,6 +177,10 @@ namespace UnityEngine {
 		public static int sleepTimeout{ set{ Player.log.Add("Screen.sleepTimeout " + value); } }
 	}
 
+	public static class SleepTimeout {
+		public const int NeverSleep = -1;
+	}
+
 	public enum KeyCode { Escape }
 
 	public struct Touch {
