@@ -53,7 +53,7 @@ public class InterfazPrincipal : MonoBehaviour {
 	private bool[] canAnimate;
 
 	bool[] animacionIniciada;
-	int[] estadoAnimacion;
+	estadosAnimaciones[] estadoAnimacion;
 	Rect[] rectaTemporal;
 	int estadoAnimacionTutorial;
 	Rect rectaTemporalAT;
@@ -92,7 +92,7 @@ public class InterfazPrincipal : MonoBehaviour {
 	/// </summary>
 	void Start(){
 		canAnimate = new bool[rectCompAnim_1.Length];
-		estadoAnimacion = new int[rectCompAnim_1.Length];
+		estadoAnimacion = new estadosAnimaciones[rectCompAnim_1.Length];
 		animacionIniciada = new bool[rectCompAnim_1.Length];
 		rectaTemporal = new Rect[rectCompAnim_1.Length];
 		nombreEditado = PlayerPrefs.GetString("nombreUsuario");
@@ -140,7 +140,7 @@ public class InterfazPrincipal : MonoBehaviour {
 		GUI.matrix = ConfiguracionGeneral.matrix;
 		GUI.color = new Color(GUI.color.r,GUI.color.g,GUI.color.b,opacidadGUI);
 		GUI.skin = skinGeneral;
-		GUI.DrawTexture(rectCompPrinc[0],textCompPrinc[0]);
+		GUI.DrawTexture(rectCompPrinc[(int)compPrinc.fondoGeneral],textCompPrinc[(int)compPrinc.fondoGeneral]);
 
 		if(seleccionNombre == false){
 			for(int i = 0;i < botones.Length;i++){		
@@ -150,7 +150,7 @@ public class InterfazPrincipal : MonoBehaviour {
 				if(GUI.Button(rectCompAnim_1[i],string.Empty,ConfiguracionGeneral.instance.estiloEnBlanco)){
 					// Button 0 (Play) starts the level; the others toggle their window and are
 					// ignored while their pulse animation runs, so one window stays open at most.
-					if(i != 0 && canAnimate[i] == false){
+					if(i != (int)compAnim_1.botonPlay && canAnimate[i] == false){
 						if(botones[i].estadoBoton == 0){
 							ReiniciarBotones();
 							botones[i].estadoBoton = 1;
@@ -158,7 +158,7 @@ public class InterfazPrincipal : MonoBehaviour {
 							ReiniciarBotones();
 						}
 						sonidoMenu.Play();
-					}else if(i == 0){
+					}else if(i == (int)compAnim_1.botonPlay){
 						StartCoroutine(IniciarNivel(i));
 					}
 					canAnimate[i] = true;
@@ -204,7 +204,7 @@ public class InterfazPrincipal : MonoBehaviour {
 			}
 
 		if(seleccionNombre == false){
-			if(botones[1].estadoBoton == 1){
+			if(botones[(int)compAnim_1.botonRecords].estadoBoton == 1){
 				GUI.Label(new Rect(400,85,200,100),Traductor.traducir("RECORDS","RECORDS","RECORDS","RECORDS","RECORDS"),"tituloVentana2");
 				GUI.DrawTexture(new Rect(278,133,320,44),menuRecord[recordsActivos]);
 
@@ -244,7 +244,7 @@ public class InterfazPrincipal : MonoBehaviour {
 				}catch{
 					GUI.Label(new Rect(350,95,300,400),ControlBD.instance.estadoBDAplicaciones,"estadoBD");
 				}
-			}else if(botones[2].estadoBoton == 1){
+			}else if(botones[(int)compAnim_1.botonLogros].estadoBoton == 1){
 				GUI.Label(new Rect(410,45,200,100),Traductor.traducir("MISSIONS","LOGROS","missoes","missions","missioni"),"tituloVentana2");
 				rectaVentana = GUI.Window(1,rectaVentana,VentanaMisiones,string.Empty);
 
@@ -253,7 +253,7 @@ public class InterfazPrincipal : MonoBehaviour {
 				GUI.BeginGroup(rectaVentana);
 				GUI.EndGroup();
 				scrollPosition2 = ConfiguracionGeneral.instance.ControlVentana(scrollPosition2);
-			}else if(botones[3].estadoBoton == 1){
+			}else if(botones[(int)compAnim_1.botonJuegos].estadoBoton == 1){
 				GUI.Label(new Rect(410,45,200,100),Traductor.traducir("ZALREREN","ZALREREN","ZALREREN","ZALREREN","ZALREREN"),"tituloVentana2");
 				if(ControlBD.instance.appsRec.Length > 0){
 					rectaVentana = GUI.Window(2,rectaVentana,VentanaAplicaciones,string.Empty);
@@ -264,7 +264,7 @@ public class InterfazPrincipal : MonoBehaviour {
 				}else{
 					GUI.Label(new Rect(350,60,300,400),ControlBD.instance.estadoBDAplicaciones,"estadoBD");
 				}
-			}else if(botones[4].estadoBoton == 1){
+			}else if(botones[(int)compAnim_1.botonInfo].estadoBoton == 1){
 				GUI.Label(new Rect(400,85,200,100),Traductor.traducir("INFORMATION","INFORMACION","INFORMATION","INFORMATION","INFORMAZIONI"),"tituloVentana2");
 				GUI.Label(new Rect(284,194,100,30),Traductor.traducir(
 					"Select a difficulty from which you can\nchoose Easy, Medium, Hard and Survival.\nPress play and enjoys adventures\nunique and fun space.\n\nThe easy way and the means so take time\nand in the way Superv. you will have only one life.\n\nControls: Press once to display\nmove and press and hold to shoot",
@@ -291,7 +291,7 @@ public class InterfazPrincipal : MonoBehaviour {
 				}
 			}
 		}else{
-			GUI.DrawTexture(rectCompPrinc[3],textCompPrinc[3]);
+			GUI.DrawTexture(rectCompPrinc[(int)compPrinc.ventanaTipo3],textCompPrinc[(int)compPrinc.ventanaTipo3]);
 			GUI.Label(new Rect(385,85,200,100),Traductor.traducir("CONFIG","CONFIG","CONFIG","PARAM","IMPOS"),"tituloVentana");
 			GUI.Label(new Rect(160,225,200,100),Traductor.traducir("Name:","Nombre:","Nome:","Nom:","Nome:"),"textoVentanaDer");
 			GUI.Label(new Rect(302,370,200,100),Traductor.traducir("PLAY","JUGAR","JOGO","JOUER","GIOCA"),"textoBoton");
@@ -311,30 +311,29 @@ public class InterfazPrincipal : MonoBehaviour {
 				sonidoMenu.Play();
 			}
 
-			// The flags are not in enum order: the first button sets language 1 (Spanish), the
-			// second sets 0 (English).
+			// The flags are not in enum order: Spanish comes before English.
 			if(GUI.Button(new Rect(265,265,75,75),string.Empty,ConfiguracionGeneral.instance.estiloEnBlanco)){
-				Traductor.ActualizarIdiomaNum(1);
+				Traductor.ActualizarIdiomaNum((int)Traductor.idiomas.espaniol);
 				sonidoMenu.Play();
 			}
 
 			if(GUI.Button(new Rect(360,265,75,75),string.Empty,ConfiguracionGeneral.instance.estiloEnBlanco)){
-				Traductor.ActualizarIdiomaNum(0);
+				Traductor.ActualizarIdiomaNum((int)Traductor.idiomas.ingles);
 				sonidoMenu.Play();
 			}
 
 			if(GUI.Button(new Rect(453,265,75,75),string.Empty,ConfiguracionGeneral.instance.estiloEnBlanco)){
-				Traductor.ActualizarIdiomaNum(2);
+				Traductor.ActualizarIdiomaNum((int)Traductor.idiomas.portugues);
 				sonidoMenu.Play();
 			}
 	
 			if(GUI.Button(new Rect(546,265,75,75),string.Empty,ConfiguracionGeneral.instance.estiloEnBlanco)){
-				Traductor.ActualizarIdiomaNum(3);
+				Traductor.ActualizarIdiomaNum((int)Traductor.idiomas.frances);
 				sonidoMenu.Play();
 			}
 
 			if(GUI.Button(new Rect(641,265,75,75),string.Empty,ConfiguracionGeneral.instance.estiloEnBlanco)){
-				Traductor.ActualizarIdiomaNum(4);
+				Traductor.ActualizarIdiomaNum((int)Traductor.idiomas.italiano);
 				sonidoMenu.Play();
 			}
 
@@ -466,21 +465,21 @@ public class InterfazPrincipal : MonoBehaviour {
 		float velocidad = 160 * Time.deltaTime;
 		float limiteTamanio = 1.25f;
 		if(animacionIniciada[objetoAnimar] == true){
-			if(estadoAnimacion[objetoAnimar] == 0 && rectCompAnim_1[objetoAnimar].width < rectaTemporal[objetoAnimar].width * limiteTamanio){
+			if(estadoAnimacion[objetoAnimar] == estadosAnimaciones.aumentarTamanio && rectCompAnim_1[objetoAnimar].width < rectaTemporal[objetoAnimar].width * limiteTamanio){
 				rectCompAnim_1[objetoAnimar] = new Rect(rectCompAnim_1[objetoAnimar].x - velocidad / 2,
 				                                                 rectCompAnim_1[objetoAnimar].y - velocidad / 2,
 				                                                 rectCompAnim_1[objetoAnimar].width + velocidad,
 				                                                 rectCompAnim_1[objetoAnimar].height + velocidad);
 				if(rectCompAnim_1[objetoAnimar].width >= rectaTemporal[objetoAnimar].width * limiteTamanio){
-					estadoAnimacion[objetoAnimar] = 1;
+					estadoAnimacion[objetoAnimar] = estadosAnimaciones.disminuirTamanio;
 				}
-			}else if(estadoAnimacion[objetoAnimar] == 1 && rectCompAnim_1[objetoAnimar].width > rectaTemporal[objetoAnimar].width){
+			}else if(estadoAnimacion[objetoAnimar] == estadosAnimaciones.disminuirTamanio && rectCompAnim_1[objetoAnimar].width > rectaTemporal[objetoAnimar].width){
 				rectCompAnim_1[objetoAnimar] = new Rect(rectCompAnim_1[objetoAnimar].x + velocidad / 2,
 				                                                 rectCompAnim_1[objetoAnimar].y + velocidad / 2,
 				                                                 rectCompAnim_1[objetoAnimar].width - velocidad,
 				                                                 rectCompAnim_1[objetoAnimar].height - velocidad);
 				if(rectCompAnim_1[objetoAnimar].width <= rectaTemporal[objetoAnimar].width){
-					estadoAnimacion[objetoAnimar] = 0;
+					estadoAnimacion[objetoAnimar] = estadosAnimaciones.aumentarTamanio;
 					rectCompAnim_1[objetoAnimar] = rectaTemporal[objetoAnimar];
 					animacionIniciada[objetoAnimar] = false;
 					canAnimate[objetoAnimar] = false;
