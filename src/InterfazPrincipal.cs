@@ -59,7 +59,7 @@ public class InterfazPrincipal : MonoBehaviour {
 	Rect rectaTemporalAT;
 
 	private float opacidadGUI = 1;
-	private float opacidadPginacion = 1;
+	private float opacidadPaginacion = 1;
 
 	enum estadosAnimacion{
 		empezando,
@@ -121,10 +121,10 @@ public class InterfazPrincipal : MonoBehaviour {
 		}else if(opacidadGUI < 0){
 			opacidadGUI = 0;
 		}
-		if(opacidadPginacion > 1){
-			opacidadPginacion = 1;
-		}else if(opacidadPginacion < 0){
-			opacidadPginacion = 0;
+		if(opacidadPaginacion > 1){
+			opacidadPaginacion = 1;
+		}else if(opacidadPaginacion < 0){
+			opacidadPaginacion = 0;
 		}
 		
 	}
